@@ -78,7 +78,7 @@ public class Menu_controll : MonoBehaviour
   [SerializeField] GameObject[] room;
   /// <summary>
   /// These are static, so they are shared by every instance and keep their values when a scene
-  /// loads. L_score starts at 410 only once per run.
+  /// loads. L_score starts at 410 and game_over puts it back there.
   /// </summary>
   static int Q_count;
   static Question curent_Q;
@@ -147,21 +147,21 @@ public class Menu_controll : MonoBehaviour
         //set library
         room[0].SetActive(true);
         person[0].SetActive(true);
-        new_Q(0,11);
+        new_Q(0,12);
         curent_P = person[0];
         break;
       case 2:
         //study hall detention
         room[1].SetActive(true);
         person[1].SetActive(true);
-        new_Q(12, 23);
+        new_Q(12, 24);
         curent_P = person[1];
         break;
       case 3:
         //gymn - Evil ROBOT senario
         room[2].SetActive(true);
         person[2].SetActive(true);
-        new_Q(23,34);
+        new_Q(24,36);
         curent_P = person[2];
         break;
       case 4:
@@ -169,35 +169,35 @@ public class Menu_controll : MonoBehaviour
         room[3].SetActive(true);
         person[3].SetActive(true);
         curent_P = person[3];
-        new_Q(34,46);
+        new_Q(48,60);
         break;
       case 5:
         //gymn - Evil TMMY senario
         room[4].SetActive(true);
         person[2].SetActive(true);
         curent_P = person[2];
-        new_Q(23,34);
+        new_Q(24,36);
         break;
       case 6:
         //gymn - Evil MACY senario
         room[5].SetActive(true);
         person[3].SetActive(true);
         curent_P = person[3];
-        new_Q(35, 46);
+        new_Q(48, 60);
         break;
       case 7:
         //lunch buddys
         room[6].SetActive(true);
         person[1].SetActive(true);
         curent_P = person[1];
-        new_Q(12,23);
+        new_Q(12,24);
         break;
       case 8:
         //house
         room[9].SetActive(true);
         person[0].SetActive(true);
         curent_P = person[0];
-        new_Q(0,11);
+        new_Q(0,12);
         break;
     }
   }
@@ -209,7 +209,7 @@ public class Menu_controll : MonoBehaviour
   {
       if(Q_count < 3)
       {
-        // The integer Random.Range excludes its upper bound, so (0, 11) picks 0 to 10. Questions
+        // The integer Random.Range excludes its upper bound, so (0, 12) picks 0 to 11. Questions
         // can repeat, because asked is never checked before picking.
         int ran = UnityEngine.Random.Range(x,y);
           set_chat(Q_list[ran].question);
@@ -244,7 +244,7 @@ public class Menu_controll : MonoBehaviour
       }
   }
   private void Awake() {
-    // There are 60 slots, but only 0 to 35 and 48 to 59 get filled. Indices 36 to 47 stay null.
+    // There are 60 slots, but only 0 to 35 and 48 to 59 get filled; no range draws from 36 to 47.
     Q_list = new Question[60];
     foreach (var item in room)
     {
@@ -314,6 +314,7 @@ public class Menu_controll : MonoBehaviour
     // message may never be seen.
     room[13].SetActive(true);
     set_chat("you might suck at this.");
+    L_score = 410;
     SceneManager.LoadScene("title_Screen");
   }
   // Start is called before the first frame update
@@ -331,9 +332,8 @@ public class Menu_controll : MonoBehaviour
     // 0..1, so 1000 or more shows full and 0 or less shows empty.
     heart.fillAmount = (((L_score*10) / 10000));
     Debug.Log(((L_score*10) / 10000));
-    // This is checked every frame, so change_seen(0) runs again on each frame while the score
-    // stays at or below zero.
-    if (L_score <= 0) change_seen(0);
+    // A score at or below zero ends the date.
+    if (L_score <= 0) game_over();
     if (Input.GetKey(KeyCode.Escape))
       Application.Quit();
   }
@@ -344,23 +344,23 @@ public class Menu_controll : MonoBehaviour
       if (Q_count<3){ // if number of questions on survey is less than 3,
           curent_Q.answer_check(x - 1); // based on our answer, raise or lower the love score
           Q_count++; // count the questions asked in this scene
-          // The range for the next question is chosen by the person's name. It can differ from the
-          // range change_seen used for the same person.
+          // The range for the next question is chosen by the person's name: the same twelve that
+          // change_seen draws from for that person.
           if (curent_P.name == "Samantha")
           {
-              new_Q(0, 11);
+              new_Q(0, 12);
           }
           if (curent_P.name == "tmmy")
           {
-              new_Q(35, 46);
+              new_Q(48, 60);
           }
           if (curent_P.name == "chad")
           {
-              new_Q(23, 34);
+              new_Q(24, 36);
           }
           if (curent_P.name == "Macy")
           {
-              new_Q(12, 23);
+              new_Q(12, 24);
           }
 
       }
