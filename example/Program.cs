@@ -131,12 +131,15 @@ public static class Player
   {
     if (s.main != null)
       return $"[{s.name}] panel: {(s.main.activeSelf ? "main" : s.credit.activeSelf ? "credits" : "none")}";
-    string Shown(GameObject[] all) => string.Join(", ", all.Where(g => g.activeSelf).Select(g => g.name).DefaultIfEmpty("none"));
     return $"[{s.name}] {Shown(s.rooms)} | person: {Shown(s.persons)} | menu On: {s.menu.GetBool("On")}\n" +
       $"  chat: {s.texts[3].text}\n" +
       $"  answers: 1) {s.texts[0].text} | 2) {s.texts[1].text} | 3) {s.texts[2].text}\n" +
       $"  emote {Array.IndexOf(s.emotes, s.display.sprite)} | heart {s.heart.fillAmount} | clock {s.clock.text}";
   }
+
+  /// <summary>The names of the objects shown, or "none".</summary>
+  public static string Shown(GameObject[] all) =>
+    string.Join(", ", all.Where(g => g.activeSelf).Select(g => g.name).DefaultIfEmpty("none"));
 
   // Sets a field as the editor's Inspector would, [SerializeField] private ones too.
   static void Set(object script, string field, object value) => script.GetType().GetField(field, Members).SetValue(script, value);

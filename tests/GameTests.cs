@@ -47,7 +47,8 @@ public class GameTests
     return (Menu_controll.Dission[])q.GetType().GetField("c").GetValue(q);
   }
 
-  static string[] Shown(GameObject[] all) => all.Where(g => g.activeSelf).Select(g => g.name).ToArray();
+  // The button (1 to 3) of a right or a wrong answer to the question in the chat box.
+  static int Answer(Scene s, bool right) => Array.FindIndex(Choices(s, Asked(s)), c => c.right == right) + 1;
 
   [Fact]
   public void TitleSwapsPanelsPlaysAndQuits()
@@ -92,8 +93,8 @@ public class GameTests
     var s = Date();
     Player.Frame(s);
     Assert.Equal("Where are we going first?", s.texts[3].text);
-    Assert.Equal(new[] { "room 12" }, Shown(s.rooms));
-    Assert.Empty(Shown(s.persons));
+    Assert.Equal("room 12", Player.Shown(s.rooms));
+    Assert.Equal("none", Player.Shown(s.persons));
     Assert.Same(s.emotes[0], s.display.sprite);
     Assert.Equal(0.41f, s.heart.fillAmount, 4);
   }
@@ -103,8 +104,8 @@ public class GameTests
   {
     var s = Date();
     Press(s, "Menu_controll.change_seen 2");
-    Assert.Equal(new[] { "room 1" }, Shown(s.rooms));
-    Assert.Equal(new[] { "Macy" }, Shown(s.persons));
+    Assert.Equal("room 1", Player.Shown(s.rooms));
+    Assert.Equal("Macy", Player.Shown(s.persons));
     var asked = Asked(s);
     Assert.InRange(asked, 12, 23);
     Assert.Equal(Choices(s, asked).Select(c => c.text), s.texts.Take(3).Select(t => t.text));
@@ -115,13 +116,11 @@ public class GameTests
   {
     var s = Date();
     Press(s, "Menu_controll.change_seen 1");
-    var right = Array.FindIndex(Choices(s, Asked(s)), c => c.right) + 1;
-    Press(s, "Menu_controll.reponse " + right);
+    Press(s, "Menu_controll.reponse " + Answer(s, true));
     Assert.Equal(460, Menu_controll.L_score);
     Assert.Equal(0.46f, s.heart.fillAmount, 4);
     Assert.InRange(Asked(s), 0, 11);
-    var wrong = Array.FindIndex(Choices(s, Asked(s)), c => !c.right) + 1;
-    Press(s, "Menu_controll.reponse " + wrong);
+    Press(s, "Menu_controll.reponse " + Answer(s, false));
     Assert.Equal(410, Menu_controll.L_score);
     Assert.InRange(Asked(s), 0, 11);
     Press(s, "Menu_controll.reponse 1");
@@ -179,8 +178,7 @@ public class GameTests
     var s = Date();
     Press(s, "Menu_controll.change_seen 1");
     Menu_controll.L_score = 50;
-    var wrong = Array.FindIndex(Choices(s, Asked(s)), c => !c.right) + 1;
-    Press(s, "Menu_controll.reponse " + wrong);
+    Press(s, "Menu_controll.reponse " + Answer(s, false));
     Assert.True(s.rooms[13].activeSelf);
     Assert.Equal("you might suck at this.", s.texts[3].text);
     var title = Player.Next(s);
@@ -188,7 +186,7 @@ public class GameTests
     Press(title, "title.play");
     var next = Player.Next(title);
     Player.Frame(next);
-    Assert.Equal(new[] { "room 12" }, Shown(next.rooms));
+    Assert.Equal("room 12", Player.Shown(next.rooms));
     Assert.Equal(0.41f, next.heart.fillAmount, 4);
   }
 }
